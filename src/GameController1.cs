@@ -1,6 +1,4 @@
-using DarkArtsStudios.ScreenshotCreator;
 
-using DecalSystem;
 
 
 

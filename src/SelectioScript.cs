@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Level picker that hides the lock overlay of each level saved as unlocked, flips between two
