@@ -12,7 +12,11 @@ public class MainMenu : MonoBehaviour
 	void Start () 
 	
 	{
-		
+		// Ads are set up once a run, so a return to the menu builds no second banner.
+		if (!AdsHandler.Instance.FirstTimeFlag) {
+			AdsHandler.Instance.FirstTimeFlag = true;
+			AdsHandler.Instance.InitializeAds ();
+		}
 	}
 	
 	// Update is called once per frame
@@ -66,6 +70,7 @@ public class MainMenu : MonoBehaviour
 
 	private void ExitDiaog()
 	{
+		GameManager.Instance.ismenuclickable = true;
 		iTween.MoveTo(GameObject.Find("ExitDialog"), iTween.Hash("y",0.0f ,"time",0.5f,"easeType",iTween.EaseType.spring));
 		
 	}
