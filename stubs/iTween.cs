@@ -28,7 +28,7 @@ public class iTween : MonoBehaviour
 			end.x = (float)args["x"];
 		if (args.Contains("y"))
 			end.y = (float)args["y"];
-		if (args.Contains("islocal"))
+		if (args["islocal"] is true)
 			target.transform.localPosition = end;
 		else
 			target.transform.position = end;
