@@ -143,14 +143,15 @@ public static class Host
 	static void Send(GameObject o, string[] words)
 	{
 		int number;
+		GameObject other;
 		if (o == null)
 			return;
 		if (words.Length < 4)
 			o.SendMessage(words[2]);
 		else if (int.TryParse(words[3], out number))
 			o.SendMessage(words[2], number);
-		else if (Named(words[3]) != null)
-			o.SendMessage(words[2], Named(words[3]).GetComponent<Collider>());
+		else if ((other = Named(words[3])) != null)
+			o.SendMessage(words[2], other.GetComponent<Collider>());
 	}
 
 	static void Show(GameObject o)
@@ -175,13 +176,15 @@ public static class Host
 	static string Status()
 	{
 		string status = "[scene " + Application.loadedLevel;
-		foreach (string timer in new[] { "Timer", "Timer (1)" })
-			if (GameObject.Find(timer) != null)
-				status += " | " + timer + " " + GameObject.Find(timer).GetComponent<tk2dTextMesh>().text;
+		foreach (GameObject timer in new[] { GameObject.Find("Timer"), GameObject.Find("Timer (1)") })
+			if (timer != null)
+				status += " | " + timer.name + " " + timer.GetComponent<tk2dTextMesh>().text;
 		status += " | timeScale " + Time.timeScale;
-		foreach (string dialog in new[] { "ExitDialog", "LevelCompleteDialog", "GameOverDialog", "PauseDialog" })
-			if (GameObject.Find(dialog) != null)
-				status += " | " + dialog + " " + GameObject.Find(dialog).transform.position;
+		foreach (string name in new[] { "ExitDialog", "LevelCompleteDialog", "GameOverDialog", "PauseDialog" }) {
+			GameObject dialog = GameObject.Find(name);
+			if (dialog != null)
+				status += " | " + name + " " + dialog.transform.position;
+		}
 		return status + "]";
 	}
 }
