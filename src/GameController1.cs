@@ -225,6 +225,10 @@ public class GameController1 : MonoBehaviour
 		AdsHandler.Instance.InitializeAdmobInterstitial();
 		
 		Application.LoadLevel(0);
+		
+		Time.timeScale = 1;
+		
+		AudioListener.pause = false;
 	}
 	
 	private void RateBtnUp()

@@ -216,8 +216,11 @@ public class GameTests
 		Assert.Equal(0, Time.timeSinceLevelLoad);
 		Assert.Equal(1, GameManager.Instance.gamelevel);
 		Assert.Contains("robot.bike.race", Output(() => GameObject.Find("GamePlay").SendMessage("RateBtnUp")));
+		GameObject.Find("GamePlay").SendMessage("stopgame");
 		GameObject.Find("GamePlay").SendMessage("MenuBtnUp");
 		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 	}
 
 	[Fact]
