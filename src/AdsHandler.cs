@@ -89,6 +89,9 @@ public class AdsHandler  {
 	}
 	public void InitializeAdmobInterstitial()
 	{
+		// The interstitial it replaces is destroyed, so ad objects do not pile up.
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(lcAdmobIntstl);
 		AdRequest request = createAdRequest();
 

@@ -103,6 +103,11 @@ namespace GoogleMobileAds.Api
 				Console.WriteLine("AdMob: show interstitial");
 			loaded = false;
 		}
+
+		public void Destroy()
+		{
+			loaded = false;
+		}
 	}
 }
 
