@@ -70,7 +70,7 @@ public class collisionscript : MonoBehaviour {
 		if (other.gameObject.tag == "ring" && oncetimeb) {
 			GameManager.Instance.counter--;
 			GameObject.Find ("Timer (1)").GetComponent<tk2dTextMesh> ().text = "" + GameManager.Instance.counter;
-			StartCoroutine (endsss ());
+			StartCoroutine (ringcooldown ());
 			Destroy (other.gameObject);
 			oncetimeb = false;
 		}
@@ -106,7 +106,7 @@ public class collisionscript : MonoBehaviour {
 		}
 
 	}
-	IEnumerator endsss()
+	IEnumerator ringcooldown()
 	{
 		yield return new WaitForSeconds (0.1f);
 		oncetimeb = true;
