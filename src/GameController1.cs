@@ -40,7 +40,7 @@ public class GameController1 : MonoBehaviour
 		// Only arraylevel[levelnum] stays active. The loop is fixed at 10, so arraylevel needs at
 		// least 10 entries.
 		enablelevel (GameManager.Instance.gamelevel);
-		enablelevel1 ();
+		placeplayer ();
 
 		// timechange sets counter, so it must run before the checkpoint text below is filled.
 		timechange ();
@@ -247,7 +247,7 @@ public class GameController1 : MonoBehaviour
 		/// Places the player at the spawn transform for gamelevel, so arraylevelpostion needs an
 		/// entry for each level played.
 		/// </summary>
-		private  void enablelevel1()
+		private  void placeplayer()
 		{
 			
 			
@@ -290,7 +290,7 @@ public class GameController1 : MonoBehaviour
 
 		} else if (GameManager.Instance.gamelevel == 3) {
 
-			// Runs after enablelevel1, so this rotation replaces the spawn rotation.
+			// Runs after placeplayer, so this rotation replaces the spawn rotation.
 			player.transform.eulerAngles = new Vector3(0f,-360f,0f);
 
 			GameManager.Instance.counter = 29;
