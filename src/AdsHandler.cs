@@ -50,18 +50,9 @@ public class AdsHandler  {
 	}
 
 	public void InitializeUnityAds(){
-		
-		string lcStoreId = null;
-		
-		
-		             
-			lcStoreId = lcAndroidUnityAds;
-
-		
-		
 		if (Advertisement.isSupported) {
 			
-			Advertisement.Initialize (lcStoreId);
+			Advertisement.Initialize (lcAndroidUnityAds);
 		}
 	}
 	public void InitializeChartboost(){
