@@ -8,7 +8,6 @@ public class BlinkEffect : MonoBehaviour {
 
 
 
-	float time;
 
 
 	// Use this for initialization
@@ -43,16 +42,12 @@ public class BlinkEffect : MonoBehaviour {
 
 		gameObject.GetComponent<tk2dSprite> ().color = new Color (1,1,1,1);
 
-		time = .1f;
-
-		yield return new WaitForSeconds (time);
+		yield return new WaitForSeconds (.1f);
 
 
 		gameObject.GetComponent<tk2dSprite> ().color = new Color (1,1,1,0);
 
-		time = .1f;
-
-		yield return new WaitForSeconds (time);
+		yield return new WaitForSeconds (.1f);
 
 		StartCoroutine (blinkEffect ());
 
